@@ -9,8 +9,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using HarmonyLib;
 using Jotunn;
-using Jotunn.Extensions;
-using UnityEngine.Rendering;
 
 namespace OdinShields
 {
