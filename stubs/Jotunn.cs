@@ -169,6 +169,11 @@ namespace Jotunn.Managers
         {
             prefabs[prefab.name] = prefab;
         }
+
+        internal static void InvokeOnVanillaPrefabsAvailable()
+        {
+            OnVanillaPrefabsAvailable?.Invoke();
+        }
     }
 
     public class ItemManager

@@ -59,5 +59,33 @@ namespace OdinShields.Tests
             Assert.All(configs, config =>
                 Assert.DoesNotContain("$", localization.Translate("English", config.Description)));
         }
+
+        [Fact]
+        public void OnceTheGamesPrefabsAreLoadedEachMonsterDropsTheEveruneOnce()
+        {
+            var expected = new Dictionary<string, (int, int, float)>
+            {
+                ["Greyling"] = (1, 1, 0.05f), ["Greydwarf"] = (1, 1, 0.05f), ["Greydwarf_Elite"] = (1, 3, 0.15f),
+                ["Greydwarf_Shaman"] = (1, 3, 0.15f), ["Troll"] = (1, 4, 0.2f), ["Skeleton_Poison"] = (1, 2, 0.35f),
+                ["Ghost"] = (1, 2, 0.65f), ["Wraith"] = (1, 2, 0.65f), ["Draugr"] = (1, 1, 0.15f),
+                ["Draugr_Elite"] = (1, 3, 0.35f), ["StoneGolem"] = (3, 3, 0.85f), ["Fenring"] = (1, 4, 0.95f),
+                ["Goblin"] = (1, 3, 0.2f), ["GoblinBrute"] = (1, 4, 0.85f), ["Serpent"] = (1, 6, 0.85f)
+            };
+
+            Game.LoadPrefabs(expected.Keys.ToArray());
+            // Raised a second time, OnVanillaPrefabsAvailable must add no drop.
+            Game.LoadPrefabs(expected.Keys.ToArray());
+
+            var everune = PrefabManager.Instance.GetPrefab("rae_Everune");
+            Assert.NotNull(everune);
+            foreach (var monster in expected)
+            {
+                var drop = Assert.Single(PrefabManager.Instance.GetPrefab(monster.Key).GetComponent<CharacterDrop>().m_drops);
+                Assert.Same(everune, drop.m_prefab);
+                Assert.Equal(monster.Value, (drop.m_amountMin, drop.m_amountMax, drop.m_chance));
+                Assert.True(drop.m_levelMultiplier);
+                Assert.False(drop.m_onePerPlayer);
+            }
+        }
     }
 }
