@@ -317,7 +317,6 @@ namespace OdinShields
         {
             Jotunn.Logger.LogInfo("Configuring shields...");
             var itemManager = ItemManager.Instance;
-            var prefabManager = PrefabManager.Instance;
 
             Jotunn.Logger.LogInfo("Everune √");
             rae_Everune_prefab = OdinShieldsBundle.LoadAsset<GameObject>("rae_Everune");
