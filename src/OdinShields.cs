@@ -82,7 +82,7 @@ namespace OdinShields
         {
             // PatchAll applies every Harmony patch class in this assembly.
             Harmony harmony = new Harmony("com.galtedex");
-            harmony.PatchAll(System.Reflection.Assembly.GetExecutingAssembly());
+            harmony.PatchAll(Assembly.GetExecutingAssembly());
             // Only subscribes here; the vanilla monster prefabs are not yet available during
             // Awake, so their drop tables can only be edited once this event fires.
             PrefabManager.OnVanillaPrefabsAvailable += OS_NewDrops;
